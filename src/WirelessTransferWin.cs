@@ -34,6 +34,7 @@ namespace WirelessTransferWin
         public Decoder StreamDecode = Encoding.UTF8.GetDecoder();
         public StringBuilder RequestData;
         public MainForm requestForm;
+        public Form ownerForm;
         // Constructor.  
         public RequestState()
         {
@@ -83,13 +84,13 @@ namespace WirelessTransferWin
             comboBoxDestFolder.Items.Add(desktopPath);
 
             // Setting the index raises comboBoxDestFolder_SelectedIndexChanged, which writes this
-            // folder into Settings.Default.DefaultDestFolder.
+            // folder into Settings.Default.DefaultDestFolder, so the saved folder is read first.
+            String destFolder = Settings.Default.DefaultDestFolder;
             comboBoxDestFolder.SelectedIndex = 0;
 
-            imgSelAlbum = Image.FromFile(Application.StartupPath + "\\Resources\\left_gaoliang4.png");
+            imgSelAlbum = Image.FromFile(Path.Combine(Application.StartupPath, "Resources", "left_gaoliang4.png"));
             listBoxAlbum.BackColor = Color.FromArgb(51, 51, 51);
 
-            String destFolder = Settings.Default.DefaultDestFolder;
             if (destFolder == null) //if is the first time to run this app
             {
                 Settings.Default.DefaultDestFolder = defaultDestFolder;
@@ -101,7 +102,7 @@ namespace WirelessTransferWin
 
             foreach (String item in comboBoxDestFolder.Items)
             {
-                if (item.Equals(Settings.Default.DefaultDestFolder))
+                if (item.Equals(destFolder))
                 {
                      comboBoxDestFolder.SelectedIndex = comboBoxDestFolder.Items.IndexOf(item);
     
@@ -288,7 +289,8 @@ namespace WirelessTransferWin
                             bw.ProgressChanged += myRequestState.requestForm.ProgressChanged;
                             bw.DoWork += myRequestState.requestForm.DoWorkShowAlbumList;
                             bw.RunWorkerCompleted += myRequestState.requestForm.WorkerCompleted;
-                            bw.RunWorkerAsync(resJson);
+                            // Started on the form's thread, so progress and completion run there, in order.
+                            myRequestState.requestForm.BeginInvoke(new MethodInvoker(delegate () { bw.RunWorkerAsync(resJson); }));
 
                         }
 
@@ -305,7 +307,8 @@ namespace WirelessTransferWin
                             bw.ProgressChanged += myRequestState.requestForm.ProgressChanged_AlbumPhoto;
                             bw.DoWork += myRequestState.requestForm.DoWorkShowAlbumPhotos;
                             bw.RunWorkerCompleted += myRequestState.requestForm.WorkerCompleted_AlbumPhoto;
-                            bw.RunWorkerAsync(resJson);
+                            // Started on the form's thread, so progress and completion run there, in order.
+                            myRequestState.requestForm.BeginInvoke(new MethodInvoker(delegate () { bw.RunWorkerAsync(resJson); }));
 
                         }
 

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace WirelessTransferWin
+{
+    public partial class DownloadOKForm : Form
+    {
+        public DownloadOKForm()
+        {
+            InitializeComponent();
+        }
+    }
+}
