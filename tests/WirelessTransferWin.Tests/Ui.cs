@@ -53,8 +53,11 @@ namespace WirelessTransferWin.Tests
                 {
                     try
                     {
-                        Settings.Default.Reset();
+                        Settings.Default.DefaultDestFolder = null;
+                        Settings.Default.FolderCollection = null;
+                        Settings.Default.UsersAddress = null;
                         Settings.Default.donotShowIosWnd = !showIosWnd;
+                        Settings.Default.Save();
                         body();
                     }
                     catch (Exception e)
@@ -207,7 +210,15 @@ namespace WirelessTransferWin.Tests
             }
             Picture(Path.Combine(Library, "Camera Roll"), 2);
             Picture(Path.Combine(Library, "Trips"), 3);
-            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs", "device", "device.py") + "\" --library \"" + Library + "\"") { UseShellExecute = false });
+            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs", "device", "device.py") + "\" --library \"" + Library + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            });
+            // Its request log is read and dropped, so that a full pipe never stops it.
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
             Ui.WaitFor(() =>
             {
                 try
