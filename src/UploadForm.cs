@@ -88,11 +88,13 @@ namespace WirelessTransferWin
                 int read = responseStream.EndRead(asyncResult);
                 if (read > 0)
                 {
-                    Char[] charBuffer = new Char[BUFFER_SIZE];
-                    reqState.StreamDecode.GetChars(reqState.BufferRead, 0, read, charBuffer, 0);
+                    // Sized for the worst case, as the decoder may still hold bytes of a character
+                    // that the previous read split.
+                    Char[] charBuffer = new Char[Encoding.UTF8.GetMaxCharCount(BUFFER_SIZE)];
+                    int chars = reqState.StreamDecode.GetChars(reqState.BufferRead, 0, read, charBuffer, 0);
                     // Text builds up across reads, and the body is parsed only once a read returns
                     // 0.
-                    reqState.RequestData.Append(Encoding.UTF8.GetString(reqState.BufferRead, 0, read));
+                    reqState.RequestData.Append(charBuffer, 0, chars);
                     // Chains the next read, so exactly one read is pending at a time.
                     responseStream.BeginRead(reqState.BufferRead, 0, BUFFER_SIZE, ReadCallBack, reqState);
                     return;
@@ -101,8 +103,9 @@ namespace WirelessTransferWin
                 {
                     responseStream.Close();
                     // An empty body triggers no handling, so an empty finish response leaves the
-                    // window open.
-                    if (reqState.RequestData.Length > 0)
+                    // window open. Nor does one that comes after the form was closed, as Invoke
+                    // throws once its handle is gone.
+                    if (reqState.RequestData.Length > 0 && uploadForm.IsHandleCreated)
                     {
                         string stringContent;
                         stringContent = reqState.RequestData.ToString();
@@ -145,10 +148,12 @@ namespace WirelessTransferWin
             }
             catch (WebException e)
             {
+                reqState.ResponseStream.Close();
                 System.Windows.Forms.MessageBox.Show(WirelessTransferWin.Resources.Resource1.String6, WirelessTransferWin.Resources.Resource1.String7, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             catch (Exception e)
             {
+                reqState.ResponseStream.Close();
                 System.Windows.Forms.MessageBox.Show("Exception raised!" + e.Source + e.Message);
             }
         }
@@ -276,6 +281,8 @@ namespace WirelessTransferWin
 
                 buttonCancel.Visible = true;
                 buttonClose.Visible = false;
+                // The worker reads uploadFileArray, so no other batch is chosen until it ends.
+                button1.Enabled = false;
                 backgroundWorker1.RunWorkerAsync(uploadFileArray);
             }
         }
@@ -362,6 +369,7 @@ namespace WirelessTransferWin
         {
             // Runs on the UI thread once the loop has ended and the finish request has been sent.
             labelProgress.Text = WirelessTransferWin.Resources.Resource1.String8;
+            button1.Enabled = true;
         }
 
         delegate void setProgressCallback(int nPercent);
@@ -375,6 +383,12 @@ namespace WirelessTransferWin
                 return;
             }
 
+            // Reports can still come after the form was closed, when Invoke would throw.
+            if (!this.IsHandleCreated)
+            {
+                return;
+            }
+
             if (progressBarUpload.InvokeRequired)
             {
                 setProgressCallback d = new setProgressCallback(setProgressPercent);
@@ -382,9 +396,9 @@ namespace WirelessTransferWin
                 return;
             }
 
-            int thisPercent = nPercent;
+            int thisPercent = 100;
             // Values up to 50 are doubled so that 50 fills the bar, e.g. 25 shows as 50. Values
-            // above 50 are shown as they are.
+            // above 50, the response's download, keep the bar full.
             if (nPercent <= 50) //upload by WebClient
             {
                 thisPercent = nPercent * 2;
@@ -419,6 +433,12 @@ namespace WirelessTransferWin
 
         public void setDefaultCursor()
         {
+            // A response can come after the form was closed, when Invoke would throw.
+            if (!this.IsHandleCreated)
+            {
+                return;
+            }
+
             this.Invoke(
             (MethodInvoker)(() =>
             {

@@ -250,12 +250,13 @@ namespace WirelessTransferWin
                 // and another read is chained on the same state object.
                 if (read > 0)
                 {
-                    // Allocate the buffer with the encoded characters.  
-                    Char[] charBuffer = new Char[BUFFER_SIZE];
+                    // Allocate the buffer with the encoded characters, sized for the worst case, as the
+                    // decoder may still hold bytes of a character that the previous read split.
+                    Char[] charBuffer = new Char[Encoding.UTF8.GetMaxCharCount(BUFFER_SIZE)];
 
                     // Convert byte stream to Char array and then to string.  
-                    myRequestState.StreamDecode.GetChars(myRequestState.BufferRead, 0, read, charBuffer, 0);
-                    myRequestState.RequestData.Append(Encoding.UTF8.GetString(myRequestState.BufferRead, 0, read));
+                    int chars = myRequestState.StreamDecode.GetChars(myRequestState.BufferRead, 0, read, charBuffer, 0);
+                    myRequestState.RequestData.Append(charBuffer, 0, chars);
 
 
 
@@ -328,12 +329,16 @@ namespace WirelessTransferWin
 
             catch (WebException)
             {
+                RequestState myRequestState = (RequestState)asyncResult.AsyncState;
+                myRequestState.ResponseStream.Close();
 
                 System.Windows.Forms.MessageBox.Show(Resource1.String6, Resource1.String7, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             }
             catch (Exception e)
             {
+                RequestState myRequestState = (RequestState)asyncResult.AsyncState;
+                myRequestState.ResponseStream.Close();
                 MessageBox.Show("Exception raised!" + e.Source + e.Message);
             }
 
@@ -396,6 +401,13 @@ namespace WirelessTransferWin
         /// </summary>
         void WorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A listing that could not be read enables no upload and saves no address.
+            if (e.Error != null)
+            {
+                MessageBox.Show("Exception raised!" + e.Error.Source + e.Error.Message);
+                return;
+            }
+
             button5.Enabled = true;
        
 
@@ -646,6 +658,8 @@ namespace WirelessTransferWin
         private void listBoxAlbum_SelectedIndexChanged(object sender, EventArgs e)
         {
             VideoItem item = listBoxAlbum.SelectedItem as VideoItem;
+            // Clearing the list in loadAlbumList can raise this with no album selected.
+            if (item == null) return;
             currentGroupURL = item.groupURL;
             currentGroupName = item.albumName;
              String strID = item.strID;
@@ -736,6 +750,7 @@ namespace WirelessTransferWin
                 dlgOK.ShowDialog();
                 dlgOK.Dispose();
             }
+            downloadForm.Dispose();
         }
 
         private void button4_Click(object sender, EventArgs e)
@@ -772,6 +787,7 @@ namespace WirelessTransferWin
                 dlgOK.ShowDialog();
                 dlgOK.Dispose();
             }
+            downloadForm.Dispose();
 
         }
 
@@ -881,6 +897,7 @@ namespace WirelessTransferWin
 
             iOSRequiredForm dlg = new iOSRequiredForm();
             dlg.ShowDialog();
+            dlg.Dispose();
             return;
         }
 

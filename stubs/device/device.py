@@ -56,7 +56,7 @@ class Handler(BaseHTTPRequestHandler):
         self.wfile.write(body)
 
     def send_json(self, value):
-        self.send(200, json.dumps(value).encode("utf-8"))
+        self.send(200, json.dumps(value, ensure_ascii=False).encode("utf-8"))
 
     def send_file(self, path):
         if path is None:

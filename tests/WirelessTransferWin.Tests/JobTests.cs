@@ -16,16 +16,17 @@ namespace WirelessTransferWin.Tests
         [Fact]
         public void AddressAndEnter_ListsTheAlbumsAndShowsTheFirstAlbumsPhotos()
         {
-            using (new Phone())
+            using (Phone phone = new Phone())
             {
                 Ui.Run(() =>
                 {
+                    string[] longNames = phone.AddLongAlbums();
                     MainForm form = Ui.StartMainForm();
-                    Ui.LoadAlbums(form, 2);
+                    Ui.LoadAlbums(form, 5);
 
                     ListBox albums = Ui.Get<ListBox>(form, "listBoxAlbum");
-                    Assert.Equal(new[] { "Camera Roll 2", "Trips 3" }, albums.Items.Cast<VideoItem>().Select(a => a.albumName + " " + a.assetCount));
-                    Assert.All(albums.Items.Cast<VideoItem>(), a => Assert.NotNull(a.thumbnail));
+                    Assert.Equal(new[] { "Camera Roll 2", "Trips 3" }.Concat(longNames.Select(n => n + " 0")), albums.Items.Cast<VideoItem>().Select(a => a.albumName + " " + a.assetCount));
+                    Assert.All(albums.Items.Cast<VideoItem>().Take(2), a => Assert.NotNull(a.thumbnail));
                     Assert.Equal(0, albums.SelectedIndex);
                     Assert.Equal(2, Ui.Get<ImageListView>(form, "imageListView1").Items.Count);
                     Assert.Equal(string.Format(Resource1.String12, 0, 2), Ui.Get<Label>(form, "labelStatus").Text);
@@ -120,18 +121,23 @@ namespace WirelessTransferWin.Tests
                     Label status = Ui.Get<Label>(form, "labelStatus");
                     Ui.WaitFor(() => status.Text == string.Format(Resource1.String12, 0, 3), "the album's photos");
 
+                    string[] longNames = phone.AddLongAlbums();
                     UploadForm upload = null;
+                    List<string> uploadAlbums = null;
+                    Action choose = () =>
+                    {
+                        OpenFileDialog dialog = Ui.Get<OpenFileDialog>(upload, "openFileDialog1");
+                        Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = string.Join(" ", Directory.GetFiles(source).Select(file => "\"" + file + "\""));
+                        Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
+                    };
                     List<string> seen = Ui.Answer(
                         f => (upload = f as UploadForm) != null && Ui.Get<ComboBox>(f, "comboBoxAlbum").Text == "Trips"
-                            && Ui.Get<Label>(f, "labelDeviceName").Text == "Test phone" && Ui.Post(f, Ui.Get<Button>(f, "button1").PerformClick),
-                        f => f.GetType().Name == "DialogForm" && Ui.Post(f, () =>
-                        {
-                            OpenFileDialog dialog = Ui.Get<OpenFileDialog>(upload, "openFileDialog1");
-                            Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = string.Join(" ", Directory.GetFiles(source).Select(file => "\"" + file + "\""));
-                            Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
-                        }));
+                            && Ui.Get<Label>(f, "labelDeviceName").Text == "Test phone"
+                            && (uploadAlbums = Ui.Get<ComboBox>(f, "comboBoxAlbum").Items.Cast<string>().ToList()) != null && Ui.Post(f, Ui.Get<Button>(f, "button1").PerformClick),
+                        f => f.GetType().Name == "DialogForm" && Ui.Post(f, choose));
                     Ui.Call(form, "button5_Click", null, EventArgs.Empty);
                     Assert.Equal(2, seen.Count);
+                    Assert.Equal(longNames, uploadAlbums.Skip(2));
 
                     foreach (string file in Directory.GetFiles(source))
                     {
@@ -139,6 +145,28 @@ namespace WirelessTransferWin.Tests
                     }
                     Ui.WaitFor(() => status.Text == string.Format(Resource1.String12, 0, 5), "the uploaded photos shown");
                     Assert.Equal("Trips", ((VideoItem)Ui.Get<ListBox>(form, "listBoxAlbum").SelectedItem).albumName);
+
+                    // While the files upload no other batch can be chosen.
+                    bool chooseEnabled = true;
+                    seen = Ui.Answer(
+                        f => (upload = f as UploadForm) != null && Ui.Get<ComboBox>(f, "comboBoxAlbum").Text == "Trips" && Ui.Post(f, () =>
+                        {
+                            // The bar is shown once the files are chosen, just before the worker starts.
+                            ProgressBar bar = Ui.Get<ProgressBar>(f, "progressBarUpload");
+                            bar.VisibleChanged += delegate
+                            {
+                                if (bar.Visible)
+                                {
+                                    Ui.Post(f, () => chooseEnabled = Ui.Get<Button>(f, "button1").Enabled);
+                                }
+                            };
+                            Ui.Get<Button>(f, "button1").PerformClick();
+                        }),
+                        f => f.GetType().Name == "DialogForm" && Ui.Post(f, choose));
+                    Ui.Call(form, "button5_Click", null, EventArgs.Empty);
+                    Assert.Equal(2, seen.Count);
+                    Assert.False(chooseEnabled);
+                    Ui.WaitFor(() => Ui.Get<ImageListView>(form, "imageListView1").Items.Count == 5, "the album shown again");
                 });
             }
         }

@@ -233,6 +233,20 @@ namespace WirelessTransferWin.Tests
             }, "the phone's stand-in");
         }
 
+        /// <summary>
+        /// Adds three empty albums whose long names put a two-byte character across the 1024th
+        /// byte of both album lists, where the program's reads split the answer.
+        /// </summary>
+        public string[] AddLongAlbums()
+        {
+            string[] names = Enumerable.Range(0, 3).Select(i => new string('\u00e9', 124) + i).ToArray();
+            foreach (string name in names)
+            {
+                Directory.CreateDirectory(Path.Combine(Library, name));
+            }
+            return names;
+        }
+
         public static void Picture(string folder, int count, string name = "picture")
         {
             Directory.CreateDirectory(folder);
