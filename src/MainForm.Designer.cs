@@ -102,7 +102,7 @@ namespace WirelessTransferWin
             this.comboBoxAddress.FormattingEnabled = true;
             this.comboBoxAddress.Name = "comboBoxAddress";
             this.comboBoxAddress.SelectedIndexChanged += new System.EventHandler(this.comboBoxAddress_SelectedIndexChanged);
-            this.comboBoxAddress.KeyDown += new System.Windows.Forms.KeyEventHandler(this.deviceAddress_KeyDown_1);
+            this.comboBoxAddress.KeyDown += new System.Windows.Forms.KeyEventHandler(this.comboBoxAddress_KeyDown);
             // 
             // panel1
             // 
@@ -135,7 +135,7 @@ namespace WirelessTransferWin
             this.button3.Name = "button3";
             this.button3.TabStop = false;
             this.button3.UseVisualStyleBackColor = false;
-            this.button3.Click += new System.EventHandler(this.button3_Click_1);
+            this.button3.Click += new System.EventHandler(this.button3_Click);
             // 
             // imageListView1
             // 
@@ -191,7 +191,7 @@ namespace WirelessTransferWin
             this.buttonDownloadSelected.Image = global::WirelessTransferWin.Properties.Resources.alldown;
             this.buttonDownloadSelected.Name = "buttonDownloadSelected";
             this.buttonDownloadSelected.UseVisualStyleBackColor = true;
-            this.buttonDownloadSelected.Click += new System.EventHandler(this.button3_Click);
+            this.buttonDownloadSelected.Click += new System.EventHandler(this.buttonDownloadSelected_Click);
             // 
             // pictureFooter
             // 
@@ -245,7 +245,7 @@ namespace WirelessTransferWin
             this.Controls.Add(this.pictureBox2);
             this.Controls.Add(this.pictureBox1);
             this.Name = "MainForm";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.MainForm_Load);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.panelStatus.ResumeLayout(false);

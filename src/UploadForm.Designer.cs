@@ -66,7 +66,7 @@ namespace WirelessTransferWin
             resources.ApplyResources(this.buttonCancel, "buttonCancel");
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.UseVisualStyleBackColor = true;
-            this.buttonCancel.Click += new System.EventHandler(this.button3_Click);
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
             // progressBarUpload
             // 
@@ -78,7 +78,7 @@ namespace WirelessTransferWin
             // 
             resources.ApplyResources(this.labelProgress, "labelProgress");
             this.labelProgress.Name = "labelProgress";
-            this.labelProgress.Click += new System.EventHandler(this.label3_Click);
+            this.labelProgress.Click += new System.EventHandler(this.labelProgress_Click);
             // 
             // openFileDialog1
             // 

@@ -45,7 +45,7 @@ namespace WirelessTransferWin
             InitializeComponent();
         }
 
-        private void label3_Click(object sender, EventArgs e)
+        private void labelProgress_Click(object sender, EventArgs e)
         {
 
         }
@@ -407,7 +407,7 @@ namespace WirelessTransferWin
             progressBarUpload.Value = thisPercent;
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void buttonCancel_Click(object sender, EventArgs e)
         {
             // Cancelling the client makes it raise UploadFileCompleted, which sets doneUpload and
             // frees the worker.

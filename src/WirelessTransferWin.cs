@@ -71,7 +71,7 @@ namespace WirelessTransferWin
         private delegate void showIOSWndCallback();
 
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             uriAdaptor = new ImageListViewItemAdaptors.URIAdaptor();
 
@@ -709,7 +709,7 @@ namespace WirelessTransferWin
 
 
 
-        private void button3_Click(object sender, EventArgs e)
+        private void buttonDownloadSelected_Click(object sender, EventArgs e)
         {
 
             if (imageListView1.SelectedItems.Count <= 0)
@@ -960,7 +960,7 @@ namespace WirelessTransferWin
 
         }
 
-        private void deviceAddress_KeyDown_1(object sender, KeyEventArgs e)
+        private void comboBoxAddress_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
@@ -989,7 +989,7 @@ namespace WirelessTransferWin
 
         }
 
-        private void button3_Click_1(object sender, EventArgs e)
+        private void button3_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start("http://www.productsite.example");
         }

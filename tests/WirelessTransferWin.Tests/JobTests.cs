@@ -52,7 +52,7 @@ namespace WirelessTransferWin.Tests
                     Ui.LoadAlbums(form, 2);
 
                     List<string> seen = Ui.Answer(Ui.CloseMessageBox());
-                    Ui.Call(form, "button3_Click", null, EventArgs.Empty);
+                    Ui.Call(form, "buttonDownloadSelected_Click", null, EventArgs.Empty);
                     Assert.Single(seen);
 
                     Ui.Get<ListBox>(form, "listBoxAlbum").SelectedIndex = 1;
@@ -64,7 +64,7 @@ namespace WirelessTransferWin.Tests
                     string album = Path.Combine(destination, "Trips");
                     Func<string, string> content = file => Convert.ToBase64String(File.ReadAllBytes(file));
                     seen = Ui.Answer(Ui.Close<DownloadOKForm>());
-                    Ui.Call(form, "button3_Click", null, EventArgs.Empty);
+                    Ui.Call(form, "buttonDownloadSelected_Click", null, EventArgs.Empty);
                     Assert.Single(seen);
                     Assert.Equal(new[] { content(Path.Combine(phone.Library, "Trips", "picture0.png")) }, Directory.GetFiles(album).Select(content));
 
@@ -211,13 +211,13 @@ namespace WirelessTransferWin.Tests
                     f.Close();
                 }));
                 Ui.Get<ComboBox>(form, "comboBoxAddress").Text = Ui.Address;
-                Ui.Call(form, "deviceAddress_KeyDown_1", null, new KeyEventArgs(Keys.Return));
+                Ui.Call(form, "comboBoxAddress_KeyDown", null, new KeyEventArgs(Keys.Return));
                 Ui.WaitFor(() => seen.Count == 1, "the app dialog");
                 Assert.False(checkBoxShown);
 
                 seen = Ui.Answer(Ui.CloseMessageBox());
                 Ui.Get<ComboBox>(form, "comboBoxAddress").Text = "http://127.0.0.1";
-                Ui.Call(form, "deviceAddress_KeyDown_1", null, new KeyEventArgs(Keys.Return));
+                Ui.Call(form, "comboBoxAddress_KeyDown", null, new KeyEventArgs(Keys.Return));
                 Assert.Equal(new[] { "MessageBoxForm: " + Resource1.String14 }, seen);
             });
         }

@@ -187,7 +187,7 @@ namespace WirelessTransferWin.Tests
         public static void LoadAlbums(MainForm form, int albums)
         {
             Get<ComboBox>(form, "comboBoxAddress").Text = Address;
-            Call(form, "deviceAddress_KeyDown_1", null, new KeyEventArgs(Keys.Return));
+            Call(form, "comboBoxAddress_KeyDown", null, new KeyEventArgs(Keys.Return));
             WaitFor(() => Get<ListBox>(form, "listBoxAlbum").Items.Count == albums && Get<Label>(form, "labelStatus").Text.Contains(" of "), "albums");
         }
     }
