@@ -62,9 +62,9 @@ namespace WirelessTransferWin
             {
                 WebRequest req = reqState.Request;
                 WebResponse resp = req.EndGetResponse(ar);
-                Stream ResponseStream = resp.GetResponseStream();
-                reqState.ResponseStream = ResponseStream;
-                ResponseStream.BeginRead(reqState.BufferRead, 0, BUFFER_SIZE, ReadCallBack, reqState);
+                Stream responseStream = resp.GetResponseStream();
+                reqState.ResponseStream = responseStream;
+                responseStream.BeginRead(reqState.BufferRead, 0, BUFFER_SIZE, ReadCallBack, reqState);
             }
             catch (WebException e)
             {
@@ -107,8 +107,7 @@ namespace WirelessTransferWin
                     // throws once its handle is gone.
                     if (reqState.RequestData.Length > 0 && uploadForm.IsHandleCreated)
                     {
-                        string stringContent;
-                        stringContent = reqState.RequestData.ToString();
+                        string stringContent = reqState.RequestData.ToString();
 
                         // The tag set by the sender decides how the body is handled.
                         if (reqState.tag == TAG_JSON_GET_ALBUM)
@@ -117,14 +116,13 @@ namespace WirelessTransferWin
                             JavaScriptSerializer serializer = new JavaScriptSerializer();
                             serializer.RegisterConverters(new[] { new DynamicJsonParser.DynamicJsonConverter() });
                             dynamic dyn = serializer.Deserialize<object>(stringContent);
-                            UploadForm wndForm = reqState.ownerForm as UploadForm;
                             String deviceName = dyn.deviceName;
-                            wndForm.setDeviceName(deviceName);
+                            uploadForm.setDeviceName(deviceName);
                             dynamic albumlist = dyn.albumlist;
                             for (int i = 0; i < albumlist.Count; i++)
                             {
                                 dynamic itemobj = albumlist[i];
-                                wndForm.addAlbumToList(itemobj);
+                                uploadForm.addAlbumToList(itemobj);
                             }
                             // Setting SelectedIndex here fires comboBoxAlbum_SelectedIndexChanged,
                             // which sends the change-album request for the chosen album.
@@ -177,7 +175,7 @@ namespace WirelessTransferWin
                 st.tag = TAG_JSON_GET_ALBUM;
                 st.ownerForm = this;
                 // Returns at once. The response is handled in RespCallback on another thread.
-                IAsyncResult r = req.BeginGetResponse(new AsyncCallback(RespCallback), st);
+                req.BeginGetResponse(new AsyncCallback(RespCallback), st);
                 return;
             }
             catch (WebException e)
@@ -334,7 +332,7 @@ namespace WirelessTransferWin
                 st.Request = req;
                 st.tag = TAG_JSON_UPLOAD_FINISH;
                 st.ownerForm = this;
-                IAsyncResult r = req.BeginGetResponse(new AsyncCallback(RespCallback), st);
+                req.BeginGetResponse(new AsyncCallback(RespCallback), st);
             }
             catch (WebException e)
             {
@@ -497,7 +495,7 @@ namespace WirelessTransferWin
                 st.Request = req;
                 st.tag = TAG_JSON_CHANGE_UPLOAD_ALBUM;
                 st.ownerForm = this;
-                IAsyncResult r = req.BeginGetResponse(new AsyncCallback(RespCallback), st);
+                req.BeginGetResponse(new AsyncCallback(RespCallback), st);
             }
             catch (WebException e2)
             {

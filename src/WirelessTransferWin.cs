@@ -376,7 +376,7 @@ namespace WirelessTransferWin
                 videoItem.assetCount = Convert.ToString(asset_count);
 
                 videoItem.groupURL = item.groupURL;
-                videoItem.strID = (string)item.ID;
+                videoItem.strID = item.ID;
 
                 videoItem.thumbnail = videoItem.DownloadImage(deviceIPAddress + "/albumimg_" + videoItem.strID + ".jpg");
 
@@ -478,8 +478,8 @@ namespace WirelessTransferWin
                 dynamic photo = photoArray[i];
 
                 PhotoItem photoItem = new PhotoItem();
-                photoItem.strID = (string)photo.ID;
-                photoItem.strExtension = (string)photo.EXT;
+                photoItem.strID = photo.ID;
+                photoItem.strExtension = photo.EXT;
 
 
                 bw.ReportProgress((i + 1) / photoArray.Count * 100, photoItem); //reporting progress from here  
@@ -623,8 +623,7 @@ namespace WirelessTransferWin
 
             Rectangle recSrc = new Rectangle(0, 0, 299, 103);
 
-            Rectangle destRect = e.Bounds;
-            Rectangle recDes = new Rectangle(destRect.Left,e.Bounds.Top, 299, 103);
+            Rectangle recDes = new Rectangle(e.Bounds.Left,e.Bounds.Top, 299, 103);
 
             e.DrawBackground();
                        
@@ -662,14 +661,13 @@ namespace WirelessTransferWin
             if (item == null) return;
             currentGroupURL = item.groupURL;
             currentGroupName = item.albumName;
-             String strID = item.strID;
 
              labelAlbumName.Text = item.albumName;
             imageListView1.Items.Clear();
             // Cleared together with imageListView1 so the two lists stay aligned by index.
             photoArrayList.Clear();
 
-            Uri myUri = new Uri(deviceIPAddress + @"/idevicealbumhtmljson?id="+strID);
+            Uri myUri = new Uri(deviceIPAddress + @"/idevicealbumhtmljson?id="+item.strID);
       
             WebRequest myWebRequest = WebRequest.Create(myUri);
 
@@ -689,16 +687,13 @@ namespace WirelessTransferWin
         /// </summary>
         void setCurrentAlbumByGroupURL(String strGroupURL)
         {
-            int index = -1;
-
             foreach (VideoItem item in listBoxAlbum.Items)
             {
 
 
                 if (item.groupURL.Equals(strGroupURL))
                 {
-                    index = listBoxAlbum.Items.IndexOf(item);
-                    listBoxAlbum.SelectedIndex = index;
+                    listBoxAlbum.SelectedIndex = listBoxAlbum.Items.IndexOf(item);
                     return;
                 }
 
