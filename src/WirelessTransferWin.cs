@@ -280,8 +280,8 @@ namespace WirelessTransferWin
                         string resJson = myRequestState.RequestData.ToString();
 
 
-                        // The tag set by the caller decides which worker parses the JSON: 800
-                        // fills the album list, 801 fills the photo view.
+                        // The tag set by the caller decides which worker parses the JSON:
+                        // TAG_JSON_ALBUM_LIST fills the album list, TAG_JSON_ALBUM_PHOTO the photo view.
                         if (myRequestState.tag == TAG_JSON_ALBUM_LIST)
                         {
 
