@@ -11,7 +11,7 @@ using Xunit;
 
 namespace WirelessTransferWin.Tests
 {
-    public class JobTests
+    public class MainWindowTests
     {
         [Fact]
         public void AddressAndEnter_ListsTheAlbumsAndShowsTheFirstAlbumsPhotos()
